@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using Entity;
+using System.Data.SQLite;
 
 namespace DataProvider
 {
@@ -15,12 +16,13 @@ namespace DataProvider
         /// </summary>
         public static int GetCount()
         {
-            return 0;
+            return System.Convert.ToInt32(ProviderFactory.baseProvider.ExecuteScalar("select count(*) from Class"));
         }
 
         public static MyClass GetOne(MyClass filter)
         {
-            return null;
+            var list = GetList(filter, 1);
+            return list.Count > 0 ? list[0] : null;
         }
 
         /// <summary>
@@ -28,7 +30,9 @@ namespace DataProvider
         /// </summary>
         public static List<MyClass> GetList(MyClass filter, int count = 0)
         {
-            return null;
+            string where; List<SQLiteParameter> paras;
+            ApplyFilter(filter, out where, out paras);
+            return GetList(where, paras, count);
         }
 
         /// <summary>
@@ -37,7 +41,9 @@ namespace DataProvider
         /// </summary>
         public static List<MyClass> GetList(MyClassFilter filter, int count = 0)
         {
-            return null;
+            string where; List<SQLiteParameter> paras;
+            ApplyFilter(filter, out where, out paras);
+            return GetList(where, paras, count);
         }
 
         /// <summary>
@@ -45,12 +51,16 @@ namespace DataProvider
         /// </summary>
         private static void ApplyFilter(MyClass filter, out string @where, out System.Collections.Generic.List<System.Data.SQLite.SQLiteParameter> paras)
         {
-            @where = ""; paras = null;
+            @where = " where 1=1"; paras = new List<SQLiteParameter>();
+            if (filter == null) return;
+            if (!string.IsNullOrEmpty(filter.Id)) { @where += " and Id=@Id"; paras.Add(new SQLiteParameter("@Id", filter.Id)); }
+            if (!string.IsNullOrEmpty(filter.Name)) { @where += " and Name=@Name"; paras.Add(new SQLiteParameter("@Name", filter.Name)); }
         }
 
         private static void ApplyFilter(MyClassFilter filter, out string @where, out System.Collections.Generic.List<System.Data.SQLite.SQLiteParameter> paras)
         {
-            @where = ""; paras = null;
+            @where = " where 1=1"; paras = new List<SQLiteParameter>();
+            if (filter != null && !string.IsNullOrEmpty(filter.Name)) { @where += " and Name like @Name"; paras.Add(new SQLiteParameter("@Name", "%" + filter.Name + "%")); }
         }
 
         /// <summary>
@@ -58,7 +68,10 @@ namespace DataProvider
         /// </summary>
         private static List<MyClass> GetList(string where, System.Collections.Generic.List<System.Data.SQLite.SQLiteParameter> paras, int count)
         {
-            return null;
+            var list = new List<MyClass>();
+            string sql = "select * from Class" + where + " order by Name" + (count > 0 ? " limit " + count : "");
+            foreach (DataRow dr in ProviderFactory.baseProvider.ExecuteDataTable(sql, paras.ToArray()).Rows) list.Add(GetEntryFromRow(dr));
+            return list;
         }
 
         /// <summary>
@@ -67,19 +80,25 @@ namespace DataProvider
         /// </summary>
         internal static MyClass GetEntryFromRow(DataRow dr)
         {
-            return null;
+            return new MyClass { Id = dr["Id"].ToString(), Name = dr["Name"].ToString() };
         }
         #endregion
 
         #region 增删改
         public static bool Insert(MyClass entry)
         {
-            return true;
+            if (string.IsNullOrEmpty(entry.Id)) entry.Id = System.Guid.NewGuid().ToString("N");
+            return Update(entry, "insert into Class(Id, Name) values(@Id, @Name)");
         }
 
         public static bool Update(MyClass entry)
         {
-            return true;
+            return Update(entry, "update Class set Name=@Name where Id=@Id");
+        }
+
+        private static bool Update(MyClass entry, string sql)
+        {
+            return ProviderFactory.baseProvider.ExecuteNonQuery(sql, new SQLiteParameter("@Id", entry.Id), new SQLiteParameter("@Name", entry.Name)) > 0;
         }
 
         /// <summary>
@@ -87,7 +106,7 @@ namespace DataProvider
         /// </summary>
         public static bool Delete(string id)
         {
-            return true;
+            return ProviderFactory.baseProvider.ExecuteNonQuery("delete from Class where Id=@Id", new SQLiteParameter("@Id", id)) > 0;
         }
         #endregion
     }

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using Common;
 using System.Drawing;
+using System.Data.SQLite;
+using System.Globalization;
 
 namespace DataProvider
 {
@@ -61,7 +63,7 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return GetValue("DbVersion");
             }
         }
 
@@ -72,11 +74,23 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                var no = ProviderFactory.baseProvider.ExecuteScalar("select No from PurchaseNo where year=@year and month=@month and day=@day and ClassId=@ClassId", TodayParas(0));
+                return NoPreString + System.DateTime.Now.ToString(NoPreDateFormat) + (System.Convert.ToInt32(no ?? 0) + 1).ToString("000");
             }
             set
             {
+                string pre = NoPreString + System.DateTime.Now.ToString(NoPreDateFormat);
+                int no;
+                int.TryParse(value.StartsWith(pre) ? value.Substring(pre.Length) : value, out no);
+                ProviderFactory.baseProvider.ExecuteNonQuery("replace into PurchaseNo(year, month, day, ClassId, No) values(@year, @month, @day, @ClassId, @No)", TodayParas(no));
             }
+        }
+
+        private static SQLiteParameter[] TodayParas(int no)
+        {
+            var now = System.DateTime.Now;
+            return new[] { new SQLiteParameter("@year", now.Year), new SQLiteParameter("@month", now.Month), new SQLiteParameter("@day", now.Day),
+                new SQLiteParameter("@ClassId", ""), new SQLiteParameter("@No", no) };
         }
 
         /// <summary>
@@ -86,10 +100,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return nounPeoples ?? (nounPeoples = new List<string>(GetValue("NounPeoples").Split(new[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries)));
             }
             set
             {
+                if (SetValue("NounPeoples", string.Join("\n", value))) nounPeoples = value;
             }
         }
 
@@ -100,10 +115,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return nounPayTypes ?? (nounPayTypes = new List<string>(GetValue("NounPayTypes").Split(new[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries)));
             }
             set
             {
+                if (SetValue("NounPayTypes", string.Join("\n", value))) nounPayTypes = value;
             }
         }
 
@@ -114,10 +130,11 @@ namespace DataProvider
         {
             get
             {
-                return true;
+                return (isAutoSaveKinder ?? (isAutoSaveKinder = GetValue("IsAutoSaveKinder") == "True")).Value;
             }
             set
             {
+                if (SetValue("IsAutoSaveKinder", value.ToString())) isAutoSaveKinder = value;
             }
         }
 
@@ -128,10 +145,11 @@ namespace DataProvider
         {
             get
             {
-                return true;
+                return (isAutoSaveGoods ?? (isAutoSaveGoods = GetValue("IsAutoSaveGoods") == "True")).Value;
             }
             set
             {
+                if (SetValue("IsAutoSaveGoods", value.ToString())) isAutoSaveGoods = value;
             }
         }
 
@@ -139,10 +157,11 @@ namespace DataProvider
         {
             get
             {
-                return true;
+                return (clickShowDetail ?? (clickShowDetail = GetValue("ClickShowDetail") == "True")).Value;
             }
             set
             {
+                if (SetValue("ClickShowDetail", value.ToString())) clickShowDetail = value;
             }
         }
 
@@ -153,10 +172,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return noPreString ?? (noPreString = GetValue("NoPreString"));
             }
             set
             {
+                if (SetValue("NoPreString", value)) noPreString = value;
             }
         }
 
@@ -167,10 +187,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return noPreDateFormat ?? (noPreDateFormat = GetValue("NoPreDateFormat", "yyyyMMdd"));
             }
             set
             {
+                if (SetValue("NoPreDateFormat", value)) noPreDateFormat = value;
             }
         }
 
@@ -182,10 +203,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastCompany ?? (lastCompany = GetValue("LastCompany"));
             }
             set
             {
+                if (SetValue("LastCompany", value)) lastCompany = value;
             }
         }
 
@@ -193,10 +215,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastTitle ?? (lastTitle = GetValue("LastTitle"));
             }
             set
             {
+                if (SetValue("LastTitle", value)) lastTitle = value;
             }
         }
 
@@ -204,10 +227,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastBottomText ?? (lastBottomText = GetValue("LastBottomText"));
             }
             set
             {
+                if (SetValue("LastBottomText", value)) lastBottomText = value;
             }
         }
 
@@ -215,10 +239,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastRightText ?? (lastRightText = GetValue("LastRightText"));
             }
             set
             {
+                if (SetValue("LastRightText", value)) lastRightText = value;
             }
         }
 
@@ -226,10 +251,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastDateTimeLabel ?? (lastDateTimeLabel = GetValue("LastDateTimeLabel"));
             }
             set
             {
+                if (SetValue("LastDateTimeLabel", value)) lastDateTimeLabel = value;
             }
         }
 
@@ -237,10 +263,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastNoLabel ?? (lastNoLabel = GetValue("LastNoLabel"));
             }
             set
             {
+                if (SetValue("LastNoLabel", value)) lastNoLabel = value;
             }
         }
 
@@ -248,10 +275,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastAmountLabel ?? (lastAmountLabel = GetValue("LastAmountLabel"));
             }
             set
             {
+                if (SetValue("LastAmountLabel", value)) lastAmountLabel = value;
             }
         }
 
@@ -259,10 +287,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastPayType ?? (lastPayType = GetValue("LastPayType"));
             }
             set
             {
+                if (SetValue("LastPayType", value)) lastPayType = value;
             }
         }
 
@@ -270,10 +299,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastPayTypeLabel ?? (lastPayTypeLabel = GetValue("LastPayTypeLabel"));
             }
             set
             {
+                if (SetValue("LastPayTypeLabel", value)) lastPayTypeLabel = value;
             }
         }
 
@@ -281,10 +311,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastClassLabel ?? (lastClassLabel = GetValue("LastClassLabel"));
             }
             set
             {
+                if (SetValue("LastClassLabel", value)) lastClassLabel = value;
             }
         }
 
@@ -292,10 +323,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastKinderLabel ?? (lastKinderLabel = GetValue("LastKinderLabel"));
             }
             set
             {
+                if (SetValue("LastKinderLabel", value)) lastKinderLabel = value;
             }
         }
 
@@ -303,10 +335,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastAmountHansLabel ?? (lastAmountHansLabel = GetValue("LastAmountHansLabel"));
             }
             set
             {
+                if (SetValue("LastAmountHansLabel", value)) lastAmountHansLabel = value;
             }
         }
 
@@ -314,10 +347,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastColNameLabel ?? (lastColNameLabel = GetValue("LastColNameLabel"));
             }
             set
             {
+                if (SetValue("LastColNameLabel", value)) lastColNameLabel = value;
             }
         }
 
@@ -325,10 +359,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastColTypeLabel ?? (lastColTypeLabel = GetValue("LastColTypeLabel"));
             }
             set
             {
+                if (SetValue("LastColTypeLabel", value)) lastColTypeLabel = value;
             }
         }
 
@@ -336,10 +371,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastColDescLabel ?? (lastColDescLabel = GetValue("LastColDescLabel"));
             }
             set
             {
+                if (SetValue("LastColDescLabel", value)) lastColDescLabel = value;
             }
         }
 
@@ -347,10 +383,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastColPriceLabel ?? (lastColPriceLabel = GetValue("LastColPriceLabel"));
             }
             set
             {
+                if (SetValue("LastColPriceLabel", value)) lastColPriceLabel = value;
             }
         }
 
@@ -358,10 +395,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastColAmountLabel ?? (lastColAmountLabel = GetValue("LastColAmountLabel"));
             }
             set
             {
+                if (SetValue("LastColAmountLabel", value)) lastColAmountLabel = value;
             }
         }
 
@@ -369,10 +407,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastColRemarkLabel ?? (lastColRemarkLabel = GetValue("LastColRemarkLabel"));
             }
             set
             {
+                if (SetValue("LastColRemarkLabel", value)) lastColRemarkLabel = value;
             }
         }
 
@@ -380,10 +419,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastUnitLabel ?? (lastUnitLabel = GetValue("LastUnitLabel"));
             }
             set
             {
+                if (SetValue("LastUnitLabel", value)) lastUnitLabel = value;
             }
         }
 
@@ -391,10 +431,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastPeople1 ?? (lastPeople1 = GetValue("LastPeople1"));
             }
             set
             {
+                if (SetValue("LastPeople1", value)) lastPeople1 = value;
             }
         }
 
@@ -402,10 +443,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastPeople1Label ?? (lastPeople1Label = GetValue("LastPeople1Label"));
             }
             set
             {
+                if (SetValue("LastPeople1Label", value)) lastPeople1Label = value;
             }
         }
 
@@ -413,10 +455,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastPeople2 ?? (lastPeople2 = GetValue("LastPeople2"));
             }
             set
             {
+                if (SetValue("LastPeople2", value)) lastPeople2 = value;
             }
         }
 
@@ -424,10 +467,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return lastPeople2Label ?? (lastPeople2Label = GetValue("LastPeople2Label"));
             }
             set
             {
+                if (SetValue("LastPeople2Label", value)) lastPeople2Label = value;
             }
         }
 
@@ -438,10 +482,11 @@ namespace DataProvider
         {
             get
             {
-                return true;
+                return (showTimeWithDate ?? (showTimeWithDate = GetValue("ShowTimeWithDate") == "True")).Value;
             }
             set
             {
+                if (SetValue("ShowTimeWithDate", value.ToString())) showTimeWithDate = value;
             }
         }
 
@@ -453,10 +498,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return fontCompany ?? (fontCompany = FontFromString(GetValue("FontCompany"), new Font("微软雅黑", 16F, FontStyle.Bold)));
             }
             set
             {
+                if (SetValue("FontCompany", FontToString(value))) fontCompany = value;
             }
         }
 
@@ -464,10 +510,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return fontTitle ?? (fontTitle = FontFromString(GetValue("FontTitle"), new Font("微软雅黑", 18F, FontStyle.Bold)));
             }
             set
             {
+                if (SetValue("FontTitle", FontToString(value))) fontTitle = value;
             }
         }
 
@@ -475,10 +522,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return fontNo ?? (fontNo = FontFromString(GetValue("FontNo"), new Font("微软雅黑", 10.5F, FontStyle.Regular)));
             }
             set
             {
+                if (SetValue("FontNo", FontToString(value))) fontNo = value;
             }
         }
 
@@ -486,10 +534,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return fontTableLabel ?? (fontTableLabel = FontFromString(GetValue("FontTableLabel"), new Font("微软雅黑", 10.5F, FontStyle.Bold)));
             }
             set
             {
+                if (SetValue("FontTableLabel", FontToString(value))) fontTableLabel = value;
             }
         }
 
@@ -497,10 +546,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return fontTableValue ?? (fontTableValue = FontFromString(GetValue("FontTableValue"), new Font("微软雅黑", 10.5F, FontStyle.Regular)));
             }
             set
             {
+                if (SetValue("FontTableValue", FontToString(value))) fontTableValue = value;
             }
         }
 
@@ -508,10 +558,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return fontOutLabel ?? (fontOutLabel = FontFromString(GetValue("FontOutLabel"), new Font("微软雅黑", 10.5F, FontStyle.Bold)));
             }
             set
             {
+                if (SetValue("FontOutLabel", FontToString(value))) fontOutLabel = value;
             }
         }
 
@@ -519,10 +570,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return fontOutValue ?? (fontOutValue = FontFromString(GetValue("FontOutValue"), new Font("微软雅黑", 10.5F, FontStyle.Regular)));
             }
             set
             {
+                if (SetValue("FontOutValue", FontToString(value))) fontOutValue = value;
             }
         }
 
@@ -530,10 +582,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return fontBottomText ?? (fontBottomText = FontFromString(GetValue("FontBottomText"), new Font("微软雅黑", 9F, FontStyle.Regular)));
             }
             set
             {
+                if (SetValue("FontBottomText", FontToString(value))) fontBottomText = value;
             }
         }
 
@@ -541,10 +594,11 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return fontRightText ?? (fontRightText = FontFromString(GetValue("FontRightText"), new Font("微软雅黑", 9F, FontStyle.Regular)));
             }
             set
             {
+                if (SetValue("FontRightText", FontToString(value))) fontRightText = value;
             }
         }
 
@@ -556,10 +610,11 @@ namespace DataProvider
         {
             get
             {
-                return 0;
+                return (lineOutWidth ?? (lineOutWidth = int.TryParse(GetValue("LineOutWidth"), out int v) ? v : 2)).Value;
             }
             set
             {
+                if (SetValue("LineOutWidth", value.ToString())) lineOutWidth = value;
             }
         }
 
@@ -567,10 +622,11 @@ namespace DataProvider
         {
             get
             {
-                return 0;
+                return (lineInWidth ?? (lineInWidth = int.TryParse(GetValue("LineInWidth"), out int v) ? v : 1)).Value;
             }
             set
             {
+                if (SetValue("LineInWidth", value.ToString())) lineInWidth = value;
             }
         }
 
@@ -581,7 +637,10 @@ namespace DataProvider
         /// </summary>
         private static Font FontFromString(string str, Font defaultValue)
         {
-            return null;
+            var parts = str.Split('|');
+            float size;
+            if (parts.Length != 3 || !float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out size)) return defaultValue;
+            return new Font(parts[0], size, (FontStyle)int.Parse(parts[2]));
         }
 
         /// <summary>
@@ -589,7 +648,7 @@ namespace DataProvider
         /// </summary>
         private static string FontToString(Font font)
         {
-            return null;
+            return font.Name + "|" + font.Size.ToString(CultureInfo.InvariantCulture) + "|" + (int)font.Style;
         }
 
 
@@ -600,7 +659,8 @@ namespace DataProvider
         /// </summary>
         private static string GetValue(string key, string defaultValue = "")
         {
-            return null;
+            var value = ProviderFactory.baseProvider.ExecuteScalar("select Value from Config where Key=@Key", new SQLiteParameter("@Key", key));
+            return value == null || value is System.DBNull || value.ToString() == "" ? defaultValue : value.ToString();
         }
 
         /// <summary>
@@ -608,7 +668,8 @@ namespace DataProvider
         /// </summary>
         private static bool SetValue(string key, string value)
         {
-            return true;
+            return ProviderFactory.baseProvider.ExecuteNonQuery("replace into Config(Key, Value) values(@Key, @Value)",
+                new SQLiteParameter("@Key", key), new SQLiteParameter("@Value", value)) > 0;
         }
     }
 }

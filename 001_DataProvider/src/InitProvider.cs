@@ -1,5 +1,7 @@
 using Common;
 using Entity;
+using System.Data;
+using System.Data.SQLite;
 
 namespace DataProvider
 {
@@ -26,6 +28,14 @@ namespace DataProvider
 
         public static bool Init()
         {
+            var db = ProviderFactory.baseProvider;
+            foreach (DataRow dr in db.ExecuteDataTable("select distinct PrintRecordId from PrintRecordDetail").Rows)
+                db.ExecuteNonQuery(sql_clear_PrintRecordDetail, new SQLiteParameter("@PrintRecordId", dr[0]));
+            foreach (DataRow dr in db.ExecuteDataTable("select distinct ClassId from PrintRecord").Rows)
+                db.ExecuteNonQuery(sql_clear_PrintRecord, new SQLiteParameter("@ClassId", dr[0]));
+            foreach (DataRow dr in db.ExecuteDataTable("select year, month, day, ClassId from PurchaseNo").Rows)
+                db.ExecuteNonQuery(sql_clear_No, new SQLiteParameter("@year", dr[0]), new SQLiteParameter("@month", dr[1]),
+                    new SQLiteParameter("@day", dr[2]), new SQLiteParameter("@ClassId", dr[3]));
             return true;
         }
 

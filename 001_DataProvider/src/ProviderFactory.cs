@@ -1,5 +1,7 @@
 using System;
 using Common;
+using System.Data.SQLite;
+using BaseProvider = DataProvider.SQLiteHelper;
 
 namespace DataProvider
 {
@@ -14,18 +16,31 @@ namespace DataProvider
         {
             get
             {
-                return null;
+                return new Version(string.IsNullOrEmpty(ConfigProvider.DbVersion) ? "1.0.0" : ConfigProvider.DbVersion);
             }
         }
 
         public static void DatabaseSet(string dbPath, string dbPassword)
         {
-
+            bool isNew = !System.IO.File.Exists(dbPath);
+            DatabaseClose();
+            // 换库后设置缓存作废
+            foreach (var f in typeof(ConfigProvider).GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)) f.SetValue(null, null);
+            baseProvider = new BaseProvider(dbPath, dbPassword);
+            baseProvider.ExecuteScalar("select count(*) from sqlite_master");
+            if (!isNew) return;
+            baseProvider.ExecuteNonQuery(SQLScript.ConfigDatabaseCreate);
+            SetVersion(SQLScript.DBVERSION);
         }
 
         public static void DatabaseClose()
         {
+            if (baseProvider != null) baseProvider.Close();
+        }
 
+        private static void SetVersion(Version version)
+        {
+            baseProvider.ExecuteNonQuery("replace into Config(Key, Value) values('DbVersion', @Value)", new SQLiteParameter("@Value", version.ToString()));
         }
 
         /// <summary>
@@ -33,7 +48,10 @@ namespace DataProvider
         /// </summary>
         public static string DatabaseUpdate(Version current)
         {
-            return null;
+            string sql = SQLScript.GetUpdateSql(current);
+            if (sql.Length > 0) baseProvider.ExecuteTransaction(new System.Collections.Generic.List<string> { sql });
+            SetVersion(SQLScript.DBVERSION);
+            return string.Format("数据库 {0} -> {1}\n{2}", current, SQLScript.DBVERSION, sql);
         }
 
 

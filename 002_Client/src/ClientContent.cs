@@ -13,7 +13,9 @@ namespace Client
         {
             get
             {
-                return null;
+                string dir = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Data");
+                System.IO.Directory.CreateDirectory(dir);
+                return dir;
             }
         }
 
@@ -23,18 +25,33 @@ namespace Client
         public static string ConfigDataBase;
         public static string SettingDataBase;
 
+        /// <summary>
+        /// 收据用纸，单位 1/100 英寸
+        /// </summary>
         public static void InitPapers()
         {
+            ListPapers = new System.Collections.Generic.List<MyClientPaper>
+            {
+                new MyClientPaper { Name = "二等分 241×140mm", Width = 950, Height = 551 },
+                new MyClientPaper { Name = "三等分 241×93mm", Width = 950, Height = 366 },
+                new MyClientPaper { Name = "A5", Width = 583, Height = 827 },
+                new MyClientPaper { Name = "A4", Width = 827, Height = 1169 },
+            };
         }
 
         public static System.Collections.ArrayList GetPapersArray()
         {
-            return null;
+            var list = new System.Collections.ArrayList();
+            foreach (var paper in ListPapers) list.Add(paper.Name);
+            return list;
         }
 
         public static System.Collections.ArrayList GetDataSourceOfGoodsType(bool showAll = false)
         {
-            return null;
+            var list = new System.Collections.ArrayList();
+            if (showAll) list.Add("全部");
+            foreach (var goods in DataProvider.GoodsProvider.GetList()) if (!list.Contains(goods.Type)) list.Add(goods.Type);
+            return list;
         }
 
         static ClientContent()
@@ -44,6 +61,7 @@ namespace Client
             MESSAGE_NO_REG_RETURN = ProjectSupport.Bootstrap.HoWxXgoKb(160);
             MESSAGE_NO_PERM_RETURN = ProjectSupport.Bootstrap.HoWxXgoKb(248);
             WebSiteEnable = true;
+            InitPapers();
             // The main database lives under DataDir, while the config and setting databases sit
             // next to the executable.
             MainDataBase = System.IO.Path.Combine(DataDir, ProjectSupport.Bootstrap.HoWxXgoKb(354));

@@ -7,13 +7,52 @@ namespace Client
     public class ExportOrderToExcel_NPOI
     {
         /// <summary>
-        /// Both fields are static, so every Export call shares one workbook and one style cache.
+        /// Both fields are static; InitializeWorkbook renews the workbook and empties the style cache
+        /// for each Export call.
         /// </summary>
         static NPOI.HSSF.UserModel.HSSFWorkbook hssfworkbook;
         static System.Collections.Generic.Dictionary<string, NPOI.SS.UserModel.ICellStyle> dicCellStyles;
 
         public static void Export(System.Collections.Generic.List<Entity.MyPrintRecord> listRecords, System.Collections.Generic.List<Entity.MyPrintRecordDetail> listDetails, string savePath)
         {
+            InitializeWorkbook();
+            NPOI.SS.UserModel.ISheet sheet = hssfworkbook.CreateSheet("收据");
+            string[] heads = { "No.", "时间", "学生姓名", "班级", "金额(元)", "方式", "图中左下角", "图中右下角", "经手人", "打印次数", "备注" };
+            var headStyle = GetCellStyle(NPOI.SS.UserModel.HorizontalAlignment.Center, GetXLColour(hssfworkbook, System.Drawing.Color.LightGreen));
+            NPOI.SS.UserModel.IRow row = sheet.CreateRow(0);
+            for (int i = 0; i < heads.Length; i++)
+            {
+                row.CreateCell(i).SetCellValue(heads[i]);
+                row.GetCell(i).CellStyle = headStyle;
+            }
+            int rowIndex = 1;
+            double total = 0;
+            foreach (var record in listRecords)
+            {
+                row = sheet.CreateRow(rowIndex++);
+                object[] values = { record.No, record.DateTime.ToString("yyyy-MM-dd HH:mm"), record.KinderName, record.ClassName, record.Amount, record.PayType,
+                    record.People1, record.People2, record.User, record.Printed, record.Remark };
+                for (int i = 0; i < values.Length; i++)
+                {
+                    if (values[i] is string) row.CreateCell(i).SetCellValue((string)values[i]);
+                    else row.CreateCell(i).SetCellValue(System.Convert.ToDouble(values[i]));
+                    row.GetCell(i).CellStyle = GetCellStyle();
+                }
+                if (record.IsDisabled == 0) total += record.Amount;
+                foreach (var detail in listDetails.FindAll(d => d.PrintRecordId == record.Id))
+                {
+                    row = sheet.CreateRow(rowIndex);
+                    MakeDetailsCell(ref row, ref sheet, detail, rowIndex++);
+                }
+            }
+            row = sheet.CreateRow(rowIndex);
+            row.CreateCell(3).SetCellValue("合计");
+            row.CreateCell(4).SetCellValue(total);
+            var totalStyle = GetCellStyle(NPOI.SS.UserModel.HorizontalAlignment.Right, GetXLColour(hssfworkbook, System.Drawing.Color.Yellow));
+            row.GetCell(3).CellStyle = totalStyle;
+            row.GetCell(4).CellStyle = totalStyle;
+            for (int i = 0; i < heads.Length; i++) sheet.AutoSizeColumn(i);
+            WriteToFile(savePath);
         }
 
         /// <summary>
@@ -22,7 +61,17 @@ namespace Client
         /// </summary>
         private static NPOI.SS.UserModel.ICellStyle GetCellStyle(NPOI.SS.UserModel.HorizontalAlignment hAlign = NPOI.SS.UserModel.HorizontalAlignment.Left, short bgColor = 0)
         {
-            return null;
+            string key = hAlign + "_" + bgColor;
+            if (dicCellStyles.ContainsKey(key)) return dicCellStyles[key];
+            var style = hssfworkbook.CreateCellStyle();
+            style.Alignment = hAlign;
+            style.BorderTop = style.BorderBottom = style.BorderLeft = style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            if (bgColor != 0)
+            {
+                style.FillForegroundColor = bgColor;
+                style.FillPattern = NPOI.SS.UserModel.FillPattern.SolidForeground;
+            }
+            return dicCellStyles[key] = style;
         }
 
         /// <summary>
@@ -30,19 +79,30 @@ namespace Client
         /// </summary>
         private static short GetXLColour(NPOI.HSSF.UserModel.HSSFWorkbook workbook, System.Drawing.Color SystemColour)
         {
-            return 0;
+            return workbook.GetCustomPalette().FindSimilarColor(SystemColour.R, SystemColour.G, SystemColour.B).Indexed;
         }
 
+        /// <summary>
+        /// 明细行缩进一列：项目、类型、单价、数量、扣减单价、扣减数量、金额
+        /// </summary>
         private static void MakeDetailsCell(ref NPOI.SS.UserModel.IRow rowDetails, ref NPOI.SS.UserModel.ISheet sheet, Entity.MyPrintRecordDetail detail, int rowIndex)
         {
+            rowDetails.CreateCell(1).SetCellValue(detail.Name);
+            rowDetails.CreateCell(2).SetCellValue(detail.Type);
+            double[] values = { detail.Price, detail.Quantity, detail.DePrice, detail.DeQuantity, detail.Amount };
+            for (int i = 0; i < values.Length; i++) rowDetails.CreateCell(3 + i).SetCellValue(values[i]);
+            for (int i = 1; i < 8; i++) rowDetails.GetCell(i).CellStyle = GetCellStyle(NPOI.SS.UserModel.HorizontalAlignment.Left, GetXLColour(hssfworkbook, System.Drawing.Color.WhiteSmoke));
         }
 
         private static void WriteToFile(string savePath)
         {
+            using (var file = new System.IO.FileStream(savePath, System.IO.FileMode.Create)) hssfworkbook.Write(file);
         }
 
         private static void InitializeWorkbook()
         {
+            hssfworkbook = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            dicCellStyles.Clear();
         }
 
         public ExportOrderToExcel_NPOI()

@@ -8,11 +8,12 @@ namespace Client
         {
             get
             {
-                return null;
+                return updateHosts ?? (updateHosts = new System.Collections.Generic.List<string>(GetValue("UpdateHosts").Split(new[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries)));
             }
 
             set
             {
+                SetValue("UpdateHosts", string.Join("\n", updateHosts = value));
             }
         }
 
@@ -23,11 +24,12 @@ namespace Client
 
             get
             {
-                return null;
+                return licenses ?? (licenses = new System.Collections.Generic.List<string>(GetValue("Licenses").Split(new[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries)));
             }
 
             set
             {
+                SetValue("Licenses", string.Join("\n", licenses = value));
             }
         }
 
@@ -37,11 +39,12 @@ namespace Client
         {
             get
             {
-                return null;
+                return lastLoginAccount ?? (lastLoginAccount = GetValue("LastLoginAccount", "admin"));
             }
 
             set
             {
+                SetValue("LastLoginAccount", lastLoginAccount = value);
             }
         }
 
@@ -51,11 +54,12 @@ namespace Client
         {
             get
             {
-                return null;
+                return lastLoginPass ?? (lastLoginPass = GetValue("LastLoginPass"));
             }
 
             set
             {
+                SetValue("LastLoginPass", lastLoginPass = value);
             }
         }
 
@@ -66,14 +70,14 @@ namespace Client
 
         public static bool DesktopShortcut
         {
-            // As shown, this getter always reports true, whatever was assigned.
             get
             {
-                return true;
+                return (desktopShortcut ?? (desktopShortcut = GetValue("DesktopShortcut", "True") == "True")).Value;
             }
 
             set
             {
+                SetValue("DesktopShortcut", (desktopShortcut = value).ToString());
             }
         }
 
@@ -83,11 +87,12 @@ namespace Client
         {
             get
             {
-                return null;
+                return notUpdatedVersion ?? (notUpdatedVersion = GetValue("NotUpdatedVersion"));
             }
 
             set
             {
+                SetValue("NotUpdatedVersion", notUpdatedVersion = value);
             }
         }
         /// <summary>
@@ -99,11 +104,12 @@ namespace Client
         {
             get
             {
-                return true;
+                return (showBeginUse ?? (showBeginUse = GetValue("ShowBeginUse", "True") == "True")).Value;
             }
 
             set
             {
+                SetValue("ShowBeginUse", (showBeginUse = value).ToString());
             }
         }
         /// <summary>
@@ -116,11 +122,12 @@ namespace Client
         {
             get
             {
-                return null;
+                return lastRange ?? (lastRange = GetValue("LastRange", "今天"));
             }
 
             set
             {
+                SetValue("LastRange", lastRange = value);
             }
         }
 
@@ -130,10 +137,12 @@ namespace Client
         {
             get
             {
-                return null;
+                return lastPrinter ?? (lastPrinter = GetValue("LastPrinter"));
             }
+
             set
             {
+                SetValue("LastPrinter", lastPrinter = value);
             }
         }
 
@@ -143,10 +152,12 @@ namespace Client
         {
             get
             {
-                return null;
+                return lastPaper ?? (lastPaper = GetValue("LastPaper"));
             }
+
             set
             {
+                SetValue("LastPaper", lastPaper = value);
             }
         }
 
@@ -156,29 +167,30 @@ namespace Client
         {
             get
             {
-                return null;
+                return dbBackupDir ?? (dbBackupDir = GetValue("DbBackupDir"));
             }
 
             set
             {
+                SetValue("DbBackupDir", dbBackupDir = value);
             }
         }
 
         /// <summary>
-        /// A null count and a null day limit are both possible for backup retention; the count
-        /// getter shown always returns 0.
+        /// A null count and a null day limit are both possible for backup retention: null keeps every
+        /// backup.
         /// </summary>
         static int? dbBackupSaveCount;
         public static int? DbBackupSaveCount
         {
             set
             {
+                SetValue("DbBackupSaveCount", (dbBackupSaveCount = value).ToString());
             }
-            // Callers reading this get 0 rather than null, so 0 must be handled as a possible
-            // retention count.
             get
             {
-                return 0;
+                int v;
+                return dbBackupSaveCount ?? (dbBackupSaveCount = int.TryParse(GetValue("DbBackupSaveCount"), out v) ? v : (int?)null);
             }
         }
 
@@ -187,15 +199,37 @@ namespace Client
         {
             set
             {
+                SetValue("DbBackupSaveDays", (dbBackupSaveDays = value).ToString());
             }
             get
             {
-                return null;
+                int v;
+                return dbBackupSaveDays ?? (dbBackupSaveDays = int.TryParse(GetValue("DbBackupSaveDays"), out v) ? v : (int?)null);
             }
         }
 
         public CustomConfig()
         {
+        }
+
+        static DataProvider.SQLiteHelper db;
+
+        private static string GetValue(string key, string defaultValue = "")
+        {
+            if (db == null)
+            {
+                db = new DataProvider.SQLiteHelper(ClientContent.ConfigDataBase, null);
+                db.ExecuteNonQuery("create table if not exists Config(Key text primary key, Value text)");
+            }
+            var value = db.ExecuteScalar("select Value from Config where Key=@Key", new System.Data.SQLite.SQLiteParameter("@Key", key));
+            return value == null ? defaultValue : value.ToString();
+        }
+
+        private static void SetValue(string key, string value)
+        {
+            GetValue(key);
+            db.ExecuteNonQuery("replace into Config(Key, Value) values(@Key, @Value)",
+                new System.Data.SQLite.SQLiteParameter("@Key", key), new System.Data.SQLite.SQLiteParameter("@Value", value ?? ""));
         }
     }
 }

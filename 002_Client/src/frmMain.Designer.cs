@@ -46,6 +46,14 @@ this.cmbClass = new System.Windows.Forms.ComboBox();
 this.txtClassLabel = new System.Windows.Forms.TextBox();
 this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
 this.txtColDescLabel = new System.Windows.Forms.TextBox();
+this.txtColNameLabel = new System.Windows.Forms.TextBox();
+this.txtColTypeLabel = new System.Windows.Forms.TextBox();
+this.txtColPriceLabel = new System.Windows.Forms.TextBox();
+this.txtColAmountLabel = new System.Windows.Forms.TextBox();
+this.txtColRemarkLabel = new System.Windows.Forms.TextBox();
+this.txtUnitLabel = new System.Windows.Forms.TextBox();
+this.txtTitle = new System.Windows.Forms.TextBox();
+this.groupRecord = new System.Windows.Forms.GroupBox();
 this.btnHelp = new System.Windows.Forms.Button();
 this.btnSetting = new System.Windows.Forms.Button();
 this.btnNew = new System.Windows.Forms.Button();
@@ -149,7 +157,6 @@ this.groupInput.Controls.Add(this.btnNew);
 this.groupInput.Controls.Add(this.btnPrint);
 this.groupInput.Controls.Add(this.btnPrintPreview);
 this.groupInput.Controls.Add(this.btnSave);
-this.groupInput.Controls.Add(this.cmbTimeRange);
 this.groupInput.Controls.Add(this.panelRecordContent);
 this.groupInput.Controls.Add(this.groupBox5);
 this.groupInput.Controls.Add(this.txtCompany);
@@ -174,6 +181,9 @@ this.groupInput.Controls.Add(this.txtRightText);
 this.groupInput.Controls.Add(this.btnExport);
 this.groupInput.Controls.Add(this.btnDatabase);
 this.groupInput.Controls.Add(this.btnDisabled);
+this.groupInput.Controls.Add(this.btnEdit);
+this.groupInput.Controls.Add(this.txtTitle);
+this.groupInput.Controls.Add(this.txtUnitLabel);
 this.groupInput.Dock = System.Windows.Forms.DockStyle.Left;
 this.groupInput.Location = new System.Drawing.Point(0, 0);
 this.groupInput.Name = "groupInput";
@@ -226,6 +236,87 @@ this.txtColDescLabel.Multiline = true;
 this.txtColDescLabel.Name = "txtColDescLabel";
 this.txtColDescLabel.Size = new System.Drawing.Size(71, 16);
 this.txtColDescLabel.TabIndex = 19;
+//
+// txtColNameLabel
+//
+this.txtColNameLabel.BackColor = System.Drawing.Color.White;
+this.txtColNameLabel.BorderStyle = System.Windows.Forms.BorderStyle.None;
+this.txtColNameLabel.Margin = new System.Windows.Forms.Padding(3, 3, 0, 0);
+this.txtColNameLabel.Multiline = true;
+this.txtColNameLabel.Name = "txtColNameLabel";
+this.txtColNameLabel.Size = new System.Drawing.Size(71, 16);
+this.txtColNameLabel.TabIndex = 14;
+//
+// txtColTypeLabel
+//
+this.txtColTypeLabel.BackColor = System.Drawing.Color.White;
+this.txtColTypeLabel.BorderStyle = System.Windows.Forms.BorderStyle.None;
+this.txtColTypeLabel.Margin = new System.Windows.Forms.Padding(3, 3, 0, 0);
+this.txtColTypeLabel.Multiline = true;
+this.txtColTypeLabel.Name = "txtColTypeLabel";
+this.txtColTypeLabel.Size = new System.Drawing.Size(71, 16);
+this.txtColTypeLabel.TabIndex = 15;
+//
+// txtColPriceLabel
+//
+this.txtColPriceLabel.BackColor = System.Drawing.Color.White;
+this.txtColPriceLabel.BorderStyle = System.Windows.Forms.BorderStyle.None;
+this.txtColPriceLabel.Margin = new System.Windows.Forms.Padding(3, 3, 0, 0);
+this.txtColPriceLabel.Multiline = true;
+this.txtColPriceLabel.Name = "txtColPriceLabel";
+this.txtColPriceLabel.Size = new System.Drawing.Size(71, 16);
+this.txtColPriceLabel.TabIndex = 16;
+//
+// txtColAmountLabel
+//
+this.txtColAmountLabel.BackColor = System.Drawing.Color.White;
+this.txtColAmountLabel.BorderStyle = System.Windows.Forms.BorderStyle.None;
+this.txtColAmountLabel.Margin = new System.Windows.Forms.Padding(3, 3, 0, 0);
+this.txtColAmountLabel.Multiline = true;
+this.txtColAmountLabel.Name = "txtColAmountLabel";
+this.txtColAmountLabel.Size = new System.Drawing.Size(71, 16);
+this.txtColAmountLabel.TabIndex = 17;
+//
+// txtColRemarkLabel
+//
+this.txtColRemarkLabel.BackColor = System.Drawing.Color.White;
+this.txtColRemarkLabel.BorderStyle = System.Windows.Forms.BorderStyle.None;
+this.txtColRemarkLabel.Margin = new System.Windows.Forms.Padding(3, 3, 0, 0);
+this.txtColRemarkLabel.Multiline = true;
+this.txtColRemarkLabel.Name = "txtColRemarkLabel";
+this.txtColRemarkLabel.Size = new System.Drawing.Size(71, 16);
+this.txtColRemarkLabel.TabIndex = 18;
+//
+// txtTitle
+//
+this.txtTitle.BackColor = System.Drawing.SystemColors.Control;
+this.txtTitle.BorderStyle = System.Windows.Forms.BorderStyle.None;
+this.txtTitle.Location = new System.Drawing.Point(315, 383);
+this.txtTitle.Multiline = true;
+this.txtTitle.Name = "txtTitle";
+this.txtTitle.Size = new System.Drawing.Size(70, 20);
+this.txtTitle.TabIndex = 43;
+//
+// txtUnitLabel
+//
+this.txtUnitLabel.BackColor = System.Drawing.SystemColors.Control;
+this.txtUnitLabel.BorderStyle = System.Windows.Forms.BorderStyle.None;
+this.txtUnitLabel.Location = new System.Drawing.Point(390, 383);
+this.txtUnitLabel.Multiline = true;
+this.txtUnitLabel.Name = "txtUnitLabel";
+this.txtUnitLabel.Size = new System.Drawing.Size(80, 20);
+this.txtUnitLabel.TabIndex = 44;
+//
+// groupRecord
+//
+this.groupRecord.Controls.Add(this.label1);
+this.groupRecord.Controls.Add(this.cmbTimeRange);
+this.groupRecord.Controls.Add(this.dataGridView1);
+this.groupRecord.Dock = System.Windows.Forms.DockStyle.Fill;
+this.groupRecord.Name = "groupRecord";
+this.groupRecord.TabIndex = 1;
+this.groupRecord.TabStop = false;
+this.groupRecord.Text = "收据记录";
 //
 // btnHelp
 //
@@ -563,7 +654,7 @@ this.cmbTimeRange.TabIndex = 0;
 // label1
 //
 this.label1.AutoSize = true;
-this.label1.Location = new System.Drawing.Point(19, 59);
+this.label1.Location = new System.Drawing.Point(19, 22);
 this.label1.Name = "label1";
 this.label1.Size = new System.Drawing.Size(80, 17);
 this.label1.TabIndex = 7;
@@ -921,6 +1012,8 @@ this.ucRecordDetail5.TabIndex = 6;
 //
 this.dataGridView1.AllowUserToAddRows = false;
 this.dataGridView1.AllowUserToDeleteRows = false;
+this.dataGridView1.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+this.dataGridView1.ContextMenuStrip = this.cmsRecord;
 dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
 dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
 dataGridViewCellStyle3.Font = new System.Drawing.Font("微软雅黑", 9F);
@@ -1056,7 +1149,8 @@ this.Column9.ReadOnly = true;
 //
 this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 17F);
 this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-this.ClientSize = new System.Drawing.Size(498, 639);
+this.ClientSize = new System.Drawing.Size(1000, 639);
+this.Controls.Add(this.groupRecord);
 this.Controls.Add(this.groupInput);
 this.Font = new System.Drawing.Font("Microsoft YaHei UI", 9F);
 this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -1093,6 +1187,7 @@ this.ResumeLayout(false);
         private List<MyClass> listClass;
         private List<MyGoods> listGoods;
         private System.Windows.Forms.GroupBox groupInput;
+        private System.Windows.Forms.GroupBox groupRecord;
         private System.Windows.Forms.Button btnHelp;
         private System.Windows.Forms.Button btnSetting;
         private System.Windows.Forms.Button btnNew;
@@ -1188,10 +1283,15 @@ this.ResumeLayout(false);
 
         private void label2_Click(object sender, EventArgs e)
         {
+            MessageBox.Show("勾选“查看明细”后，在列表中选中一张收据，左边即显示它的内容。", "查看明细");
         }
 
         private void cmbClass_SelectedIndexChanged(object sender, EventArgs e)
         {
+            string kinder = cmbKinder.Text;
+            listKinder = DataProvider.KinderProvider.GetList(cmbClass.SelectedIndex < 0 ? null : new MyKinder { Category = listClass[cmbClass.SelectedIndex].Id });
+            SetItems(cmbKinder, listKinder.Select(k => k.Name));
+            cmbKinder.SelectedIndex = cmbKinder.Items.IndexOf(kinder);
         }
 
         private void cmbKinder_SelectedIndexChanged(object sender, EventArgs e)
@@ -1218,7 +1318,7 @@ this.ResumeLayout(false);
                     var selectedRecord = dataGridView1.Rows[e.RowIndex].DataBoundItem as MyPrintRecord;
                     if (selectedRecord != null)
                     {
-                        tsmi作废.Text = selectedRecord.IsDisabled == 1 ? "作废收据(&D)" : "收据反冲";
+                        tsmi作废.Text = selectedRecord.IsDisabled != 1 ? "作废收据(&D)" : "收据反冲";
                     }
                 }
             }
@@ -1226,6 +1326,7 @@ this.ResumeLayout(false);
 
         private void btnChart_Click(object sender, EventArgs e)
         {
+            new frmChart().ShowDialog(this);
         }
     }
 }
