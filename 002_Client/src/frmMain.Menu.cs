@@ -133,7 +133,8 @@ namespace Client
         private static void SaveChanges(DataTable table, Func<DataRow, bool> insert, Func<DataRow, bool> update, Func<string, bool> delete)
         {
             foreach (DataRow dr in table.Rows)
-                if (dr.RowState == DataRowState.Added) insert(dr);
+                if (dr.RowState == DataRowState.Added && dr.ItemArray.All(v => v.ToString().Trim() == "")) continue;
+                else if (dr.RowState == DataRowState.Added) insert(dr);
                 else if (dr.RowState == DataRowState.Modified) update(dr);
                 else if (dr.RowState == DataRowState.Deleted) delete(dr[0, DataRowVersion.Original].ToString());
         }
