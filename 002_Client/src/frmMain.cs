@@ -25,6 +25,7 @@ namespace Client
             details = new[] { ucRecordDetail1, ucRecordDetail2, ucRecordDetail3, ucRecordDetail4, ucRecordDetail5 };
             foreach (var uc in details) uc.AmountChanged += (s, e) => ShowAmount();
             dataGridView1.AutoGenerateColumns = false;
+            dataGridView1.RowTemplate.Height = 32; // Mono 在行高容不下字体时不画单元格文字
             dtpDateTime.CustomFormat = "yyyy-MM-dd HH:mm";
             foreach (Control c in new Control[] { dtpDateTime, cmbKinder, cmbPayType }) c.BringToFront();
         }
