@@ -46,39 +46,46 @@ namespace Client
             var paper = ClientContent.ListPapers.Find(p => p.Name == CustomConfig.LastPaper) ?? ClientContent.ListPapers[0];
             doc.DefaultPageSettings.PaperSize = new PaperSize(paper.Name, paper.Width, paper.Height);
             doc.DefaultPageSettings.Margins = new Margins(40, 40, 30, 30);
-            doc.PrintPage += (s, e) => DrawReceipt(e.Graphics, e.MarginBounds);
+            doc.PrintPage += (s, e) =>
+            {
+                // 打到纸上时以磅为单位画：Mono 打印时文字按磅定位，线条按页面单位
+                float dpi = doc.PrintController != null && doc.PrintController.IsPreview ? 100 : 72, k = dpi / 100;
+                if (dpi == 72) e.Graphics.PageUnit = GraphicsUnit.Point;
+                var m = e.MarginBounds;
+                DrawReceipt(e.Graphics, new RectangleF(m.X * k, m.Y * k, m.Width * k, m.Height * k), dpi);
+            };
             return doc;
         }
 
         private static void DrawCell(Graphics g, string text, Font font, float x, float y, float w, float h, StringAlignment align = StringAlignment.Near)
         {
             g.DrawString(text, font, Brushes.Black, new RectangleF(x + 2, y, w - 4, h),
-                new StringFormat { Alignment = align, LineAlignment = StringAlignment.Center, FormatFlags = StringFormatFlags.NoWrap });
+                new StringFormat { Alignment = align, LineAlignment = StringAlignment.Center, FormatFlags = StringFormatFlags.NoWrap | StringFormatFlags.NoClip });
         }
 
         /// <summary>
         /// 按窗体内容画收据：抬头、标题、编号日期、班级学生方式、明细表、合计、负责人、底部和右侧文字
         /// </summary>
-        private void DrawReceipt(Graphics g, Rectangle r)
+        private void DrawReceipt(Graphics g, RectangleF r, float dpi)
         {
             float w = r.Width - 30, x = r.Left, y = r.Top, h;
-            h = ConfigProvider.FontCompany.GetHeight(g) * 1.3f;
+            h = ConfigProvider.FontCompany.GetHeight(dpi) * 1.3f;
             DrawCell(g, txtCompany.Text, ConfigProvider.FontCompany, x, y, w, h, StringAlignment.Center);
             y += h;
-            h = ConfigProvider.FontTitle.GetHeight(g) * 1.3f;
+            h = ConfigProvider.FontTitle.GetHeight(dpi) * 1.3f;
             DrawCell(g, txtTitle.Text, ConfigProvider.FontTitle, x, y, w, h, StringAlignment.Center);
+            DrawCell(g, txtUnitLabel.Text, ConfigProvider.FontTableLabel, x, y, w, h, StringAlignment.Far);
             y += h;
-            h = ConfigProvider.FontNo.GetHeight(g) * 1.6f;
+            h = ConfigProvider.FontNo.GetHeight(dpi) * 1.6f;
             DrawCell(g, txtNoLabel.Text + " " + txtNo.Text, ConfigProvider.FontNo, x, y, w / 2, h);
             DrawCell(g, txtDateTimeLabel.Text + " " + dtpDateTime.Value.ToString(ckbShowTime.Checked ? "yyyy-MM-dd HH:mm" : "yyyy-MM-dd"),
                 ConfigProvider.FontNo, x + w / 2, y, w / 2, h, StringAlignment.Far);
             y += h;
-            float top = y, rowH = ConfigProvider.FontTableValue.GetHeight(g) * 1.8f;
+            float top = y, rowH = ConfigProvider.FontTableValue.GetHeight(dpi) * 1.8f;
             var inPen = new Pen(Color.Black, ConfigProvider.LineInWidth);
             var outs = new[] { txtClassLabel.Text, cmbClass.Text, txtKinderLabel.Text, cmbKinder.Text, txtPayTypeLabel.Text, cmbPayType.Text };
             for (int i = 0; i < 6; i++)
                 DrawCell(g, outs[i], i % 2 == 0 ? ConfigProvider.FontOutLabel : ConfigProvider.FontOutValue, x + w * i / 6, y, w / 6, rowH, i % 2 == 0 ? StringAlignment.Far : StringAlignment.Near);
-            DrawCell(g, txtUnitLabel.Text, ConfigProvider.FontTableLabel, x, y - rowH, w, rowH, StringAlignment.Far);
             y += rowH;
             float[] cols = { 0, .25f, .40f, .53f, .67f, .87f, 1 };
             var rows = new List<string[]> { new[] { txtColNameLabel.Text, txtColTypeLabel.Text, txtColPriceLabel.Text, txtColAmountLabel.Text, txtColDescLabel.Text, txtColRemarkLabel.Text } };
@@ -106,9 +113,9 @@ namespace Client
                 DrawCell(g, people[i], i % 2 == 0 ? ConfigProvider.FontOutLabel : ConfigProvider.FontOutValue, x + w * i / 4, y, w / 4, rowH, i % 2 == 0 ? StringAlignment.Far : StringAlignment.Near);
             y += rowH;
             g.DrawRectangle(new Pen(Color.Black, ConfigProvider.LineOutWidth), x, top, w, y - top);
-            DrawCell(g, txtBottomText.Text, ConfigProvider.FontBottomText, x, y, w, ConfigProvider.FontBottomText.GetHeight(g) * 1.6f);
-            g.DrawString(txtRightText.Text, ConfigProvider.FontRightText, Brushes.Black, new RectangleF(x + w + 6, top, 24, y - top),
-                new StringFormat { FormatFlags = StringFormatFlags.DirectionVertical, LineAlignment = StringAlignment.Center });
+            DrawCell(g, txtBottomText.Text, ConfigProvider.FontBottomText, x, y, w, ConfigProvider.FontBottomText.GetHeight(dpi) * 1.6f);
+            g.DrawString(string.Join("\n", txtRightText.Text.ToCharArray()), ConfigProvider.FontRightText, Brushes.Black, new RectangleF(x + w + 4, top, 26, y - top),
+                new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center });
         }
         #endregion
 
