@@ -117,6 +117,8 @@ namespace Client
             currentRecord = record;
             txtNo.Text = record.No;
             dtpDateTime.Value = record.DateTime;
+            cmbKinder.SelectedIndex = -1;
+            cmbKinder.Text = "";
             cmbClass.SelectedIndex = listClass.FindIndex(c => c.Id == record.ClassId);
             cmbKinder.SelectedIndex = cmbKinder.Items.IndexOf(record.KinderName ?? "");
             if (cmbKinder.SelectedIndex < 0) cmbKinder.Text = record.KinderName;
