@@ -86,8 +86,10 @@ namespace Client
 
         private static void SetItems(ComboBox cmb, IEnumerable<string> items)
         {
+            string text = cmb.Text;
             cmb.Items.Clear();
             cmb.Items.AddRange(items.ToArray());
+            cmb.SelectedIndex = cmb.Items.IndexOf(text);
         }
 
         /// <summary>

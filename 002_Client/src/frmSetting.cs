@@ -20,12 +20,20 @@ namespace Client
         private void InitializeComponent()
         {
             this.propertyGrid1 = new System.Windows.Forms.PropertyGrid();
+            this.btnOK = new System.Windows.Forms.Button();
             this.SuspendLayout();
             this.propertyGrid1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.propertyGrid1.Name = "propertyGrid1";
             this.propertyGrid1.ToolbarVisible = false;
+            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnOK.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.btnOK.Height = 32;
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Text = "确定";
+            this.CancelButton = this.btnOK;
             this.ClientSize = new System.Drawing.Size(460, 520);
             this.Controls.Add(this.propertyGrid1);
+            this.Controls.Add(this.btnOK);
             this.Font = new System.Drawing.Font("Microsoft YaHei UI", 9F);
             this.Name = "frmSetting";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
@@ -33,6 +41,7 @@ namespace Client
         }
 
         private System.Windows.Forms.PropertyGrid propertyGrid1;
+        private System.Windows.Forms.Button btnOK;
     }
 
     public class SystemSetting
