@@ -331,7 +331,9 @@ namespace Client
             string file = Path.Combine(Application.StartupPath, "help.html");
             try
             {
-                Process.Start(file);
+                // Mono 不为文档找打开程序，Linux 上交给 xdg-open
+                if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + file + "\"");
+                else Process.Start(file);
             }
             catch (Exception ex)
             {
