@@ -89,6 +89,11 @@ namespace Tests
             using (new Dialogs()) Assert.False(form.SaveRecord());
 
             var grid = C<DataGridView>(form, "dataGridView1");
+            C<CheckBox>(form, "ckbClickShowDetail").Checked = true;
+            grid.ClearSelection();
+            grid.Rows[0].Selected = true;
+            Assert.Equal(no, C<TextBox>(form, "txtNo").Text);
+            C<Button>(form, "btnNew").PerformClick();
             grid.Rows[0].Selected = true;
             C<Button>(form, "btnEdit").PerformClick();
             Assert.Equal("王小明", C<ComboBox>(form, "cmbKinder").Text);
@@ -107,6 +112,57 @@ namespace Tests
             Assert.Empty(PrintRecordProvider.GetList(All));
             Assert.Equal(0, grid.Rows.Count);
             form.Dispose();
+        }
+
+        private static Action<Form> AddRow(params object[] values)
+        {
+            return f =>
+            {
+                ((DataView)f.Controls.OfType<DataGridView>().First().DataSource).Table.Rows.Add(values);
+                ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+            };
+        }
+
+        [Fact]
+        public void ListsAndSystemSettingsReachTheReceipt()
+        {
+            var form = Open();
+            using (new Dialogs(AddRow("支付宝"), AddRow(null, "测试班"))) { Click(form, "btnPayTypeSetting"); Click(form, "btnClassSetting"); }
+            using (new Dialogs(AddRow(null, "测试生", "测试班"))) Click(form, "btnKinderSetting");
+            Assert.Contains("支付宝", C<ComboBox>(form, "cmbPayType").Items.Cast<string>());
+            C<ComboBox>(form, "cmbClass").Text = "测试班";
+            Assert.Equal(new object[] { "测试生" }, C<ComboBox>(form, "cmbKinder").Items.Cast<object>());
+            using (new Dialogs(f => { ((SystemSetting)f.Controls.OfType<PropertyGrid>().First().SelectedObject).NoPreString = "XY"; f.Close(); }))
+                Click(form, "btnSystemSetting");
+            Assert.StartsWith("XY" + DateTime.Now.ToString("yyyyMMdd"), C<TextBox>(form, "txtNo").Text);
+            ConfigProvider.NoPreString = "";
+            form.Dispose();
+        }
+
+        [Fact]
+        public void KeysAndClosingKeepTheStateAndBackUp()
+        {
+            CustomConfig.DbBackupDir = Path.Combine(Db.Dir, "closing");
+            var form = Open();
+            Line(form, 0, "保育费", 1000, 1);
+            typeof(frmMain).GetMethod("FrmMain_KeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(form, new object[] { form, new KeyEventArgs(Keys.Control | Keys.N) });
+            Assert.Null(Db.Get<ucRecordDetail>(form, "ucRecordDetail1").MyDetail);
+            Line(form, 0, "保育费", 1000, 1);
+            C<ComboBox>(form, "cmbTimeRange").Text = "本月";
+            C<CheckBox>(form, "ckbClickShowDetail").Checked = true;
+            using (var dialogs = new Dialogs(Dialogs.Press(1)))
+            {
+                form.Close();
+                Assert.Equal("MessageBoxForm:关闭", dialogs.Seen.Single());
+            }
+            Assert.Single(Directory.GetFiles(CustomConfig.DbBackupDir));
+            Db.Forget(typeof(CustomConfig));
+            Db.Open();
+            Assert.Equal("本月", CustomConfig.LastRange);
+            Assert.True(ConfigProvider.ClickShowDetail);
+            CustomConfig.DbBackupDir = "";
+            ConfigProvider.ClickShowDetail = false;
         }
 
         [Fact]
