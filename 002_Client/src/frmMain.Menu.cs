@@ -212,6 +212,7 @@ namespace Client
         private void btnSystemSetting_Click(object sender, EventArgs e)
         {
             new frmSetting("系统设置", new SystemSetting()).ShowDialog(this);
+            ckbShowTime.Checked = ConfigProvider.ShowTimeWithDate;
             LoadLists();
             if (string.IsNullOrEmpty(currentRecord.Id)) txtNo.Text = ConfigProvider.NextNo;
         }

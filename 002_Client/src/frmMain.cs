@@ -189,7 +189,7 @@ namespace Client
             ConfigProvider.LastPayType = currentRecord.PayType;
             ConfigProvider.LastPeople1 = currentRecord.People1;
             ConfigProvider.LastPeople2 = currentRecord.People2;
-            if (ConfigProvider.IsAutoSaveKinder && cmbKinder.SelectedIndex < 0)
+            if (ConfigProvider.IsAutoSaveKinder && !listKinder.Exists(k => k.Name == currentRecord.KinderName))
                 KinderProvider.Insert(new MyKinder { Name = currentRecord.KinderName, Category = myClass.Id });
             if (ConfigProvider.IsAutoSaveGoods)
                 foreach (var d in listDetail.Where(d => !listGoods.Exists(g => g.Name == d.Name)))
