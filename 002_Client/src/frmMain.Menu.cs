@@ -18,7 +18,7 @@ namespace Client
         #region 打印
         private void btnPrintPreview_Click(object sender, EventArgs e)
         {
-            new PrintPreviewDialog { Document = CreateDocument(), Width = 900, Height = 700 }.ShowDialog(this);
+            new PrintPreviewDialog { Document = CreateDocument(), Width = 900, Height = 700, Text = "打印预览" }.ShowDialog(this);
         }
 
         private void btnPrint_Click(object sender, EventArgs e)
