@@ -98,7 +98,7 @@ namespace Tests
             Assert.Equal(3, ConfigProvider.LineOutWidth);
             Assert.Equal(new[] { "现金", "微信", "银行卡" }, ConfigProvider.NounPayTypes);
             Assert.Equal(new Font("Noto Sans CJK SC", 20.5F, FontStyle.Bold | FontStyle.Italic), ConfigProvider.FontTitle);
-            Assert.Equal(pre + "008", ConfigProvider.NextNo);
+            Assert.Equal(pre + "007", ConfigProvider.NextNo);
             ConfigProvider.NoPreString = "";
         }
 
@@ -109,7 +109,7 @@ namespace Tests
             var myClass = ClassProvider.GetOne(new MyClass { Name = "留下的班" });
             var record = Receipt("小红", DateTime.Now, "现金", myClass.Id, myClass.Name, 100, 50);
             Receipt("小刚", DateTime.Now, prices: 20);
-            ConfigProvider.NextNo = ConfigProvider.NextNo;
+            ConfigProvider.NextNo = ConfigProvider.NoPreString + DateTime.Now.ToString(ConfigProvider.NoPreDateFormat) + "005";
             Assert.True(InitProvider.Init());
             Assert.Empty(PrintRecordProvider.GetList(new MyPrintRecordFilter { TimeStart = DateTime.MinValue, TimeEnd = DateTime.MaxValue }));
             Assert.Empty(PrintRecordProvider.GetDetailList(record.Id));

@@ -82,7 +82,7 @@ namespace DataProvider
                 string pre = NoPreString + System.DateTime.Now.ToString(NoPreDateFormat);
                 int no;
                 int.TryParse(value.StartsWith(pre) ? value.Substring(pre.Length) : value, out no);
-                ProviderFactory.baseProvider.ExecuteNonQuery("replace into PurchaseNo(year, month, day, ClassId, No) values(@year, @month, @day, @ClassId, @No)", TodayParas(no));
+                ProviderFactory.baseProvider.ExecuteNonQuery("replace into PurchaseNo(year, month, day, ClassId, No) values(@year, @month, @day, @ClassId, @No)", TodayParas(no - 1));
             }
         }
 

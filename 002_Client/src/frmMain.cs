@@ -184,7 +184,7 @@ namespace Client
             currentRecord.People2 = cmbPeople2.Text;
             currentRecord.User = Program.User;
             PrintRecordProvider.Save(currentRecord, listDetail);
-            if (isNew) ConfigProvider.NextNo = currentRecord.No;
+            if (isNew) ConfigProvider.NextNo = System.Text.RegularExpressions.Regex.Replace(currentRecord.No, @"\d+$", m => (long.Parse(m.Value) + 1).ToString(new string('0', m.Length)));
             SaveLabels();
             ConfigProvider.LastPayType = currentRecord.PayType;
             ConfigProvider.LastPeople1 = currentRecord.People1;

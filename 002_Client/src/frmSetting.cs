@@ -48,7 +48,7 @@ namespace Client
     {
         [Category("收据编号"), DisplayName("编号前缀")] public string NoPreString { get { return ConfigProvider.NoPreString; } set { ConfigProvider.NoPreString = value; } }
         [Category("收据编号"), DisplayName("编号日期格式")] public string NoPreDateFormat { get { return ConfigProvider.NoPreDateFormat; } set { ConfigProvider.NoPreDateFormat = value; } }
-        [Category("收据编号"), DisplayName("下一编号"), Description("设为某编号后，其后的收据从它之后继续编号")]
+        [Category("收据编号"), DisplayName("下一编号"), Description("下一张收据用此编号，其后的收据从它继续编号")]
         public string NextNo { get { return ConfigProvider.NextNo; } set { ConfigProvider.NextNo = value; } }
         [Category("保存"), DisplayName("自动保存新学生")] public bool IsAutoSaveKinder { get { return ConfigProvider.IsAutoSaveKinder; } set { ConfigProvider.IsAutoSaveKinder = value; } }
         [Category("保存"), DisplayName("自动保存新收费项目")] public bool IsAutoSaveGoods { get { return ConfigProvider.IsAutoSaveGoods; } set { ConfigProvider.IsAutoSaveGoods = value; } }
