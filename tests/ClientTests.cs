@@ -108,6 +108,10 @@ namespace Tests
             Assert.Equal(0, PrintRecordProvider.GetList(All).Single().IsDisabled);
 
             grid.Rows[0].Selected = true;
+            Click(form, "tsmi以此新建");
+            Assert.Equal(new[] { "王小明", "1100.00" }, new[] { C<ComboBox>(form, "cmbKinder").Text, C<TextBox>(form, "txtAmount").Text });
+            Assert.NotEqual(no, C<TextBox>(form, "txtNo").Text);
+            grid.Rows[0].Selected = true;
             using (new Dialogs(Dialogs.Press(0))) Click(form, "tsmi删除");
             Assert.Empty(PrintRecordProvider.GetList(All));
             Assert.Equal(0, grid.Rows.Count);
