@@ -91,7 +91,8 @@ namespace Client
             rowDetails.CreateCell(2).SetCellValue(detail.Type);
             double[] values = { detail.Price, detail.Quantity, detail.DePrice, detail.DeQuantity, detail.Amount };
             for (int i = 0; i < values.Length; i++) rowDetails.CreateCell(3 + i).SetCellValue(values[i]);
-            for (int i = 1; i < 8; i++) rowDetails.GetCell(i).CellStyle = GetCellStyle(NPOI.SS.UserModel.HorizontalAlignment.Left, GetXLColour(hssfworkbook, System.Drawing.Color.WhiteSmoke));
+            var style = GetCellStyle(NPOI.SS.UserModel.HorizontalAlignment.Left, GetXLColour(hssfworkbook, System.Drawing.Color.WhiteSmoke));
+            for (int i = 1; i < 8; i++) rowDetails.GetCell(i).CellStyle = style;
         }
 
         private static void WriteToFile(string savePath)

@@ -39,7 +39,7 @@ namespace Client
             this.panelChart.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelChart.Name = "panelChart";
             this.panelChart.Paint += new System.Windows.Forms.PaintEventHandler(this.panelChart_Paint);
-            this.panelChart.Resize += new System.EventHandler(this.cmbChart_SelectedIndexChanged);
+            this.panelChart.Resize += new System.EventHandler(this.panelChart_Resize);
             this.ClientSize = new System.Drawing.Size(900, 500);
             this.Controls.Add(this.panelChart);
             this.Controls.Add(this.cmbChart);
@@ -57,6 +57,11 @@ namespace Client
         {
             var end = DateTime.Now;
             data = charts[Math.Max(0, cmbChart.SelectedIndex)](new DateTime(end.Year, end.Month, 1).AddMonths(-11), end);
+            panelChart.Invalidate();
+        }
+
+        private void panelChart_Resize(object sender, EventArgs e)
+        {
             panelChart.Invalidate();
         }
 

@@ -327,19 +327,26 @@ namespace Client
             cmsHelp.Show(btnHelp, 0, btnHelp.Height);
         }
 
-        private void btnOnlineHelp_Click(object sender, EventArgs e)
+        /// <summary>
+        /// 用系统的程序打开文档或网址
+        /// </summary>
+        private static void OpenWithViewer(string target, string title)
         {
-            string file = Path.Combine(Application.StartupPath, "help.html");
             try
             {
-                // Mono 不为文档找打开程序，Linux 上交给 xdg-open
-                if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + file + "\"");
-                else Process.Start(file);
+                // Mono 不为文档和网址找打开程序，Linux 上交给 xdg-open
+                if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + target + "\"");
+                else Process.Start(target);
             }
             catch (Exception ex)
             {
-                MessageBox.Show(file + "\n" + ex.Message, "帮助文档");
+                MessageBox.Show(target + "\n" + ex.Message, title);
             }
+        }
+
+        private void btnOnlineHelp_Click(object sender, EventArgs e)
+        {
+            OpenWithViewer(Path.Combine(Application.StartupPath, "help.html"), "帮助文档");
         }
 
         private void btnReg_Click(object sender, EventArgs e)
@@ -389,7 +396,7 @@ namespace Client
             if (version == null) MessageBox.Show("没有更新服务器应答。", "检测更新");
             else if (version == "") MessageBox.Show("已是最新版本。", "检测更新");
             else if (MessageBox.Show("发现新版本 " + version + "，现在下载吗？", "检测更新", MessageBoxButtons.YesNo) == DialogResult.Yes)
-                Process.Start(CustomConfig.UpdateHosts[0]);
+                OpenWithViewer(CustomConfig.UpdateHosts[0], "检测更新");
             else CustomConfig.NotUpdatedVersion = version;
         }
         #endregion

@@ -3,10 +3,6 @@ using DataProvider;
 using Entity;
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Drawing;
-using System.Drawing.Printing;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -67,7 +63,8 @@ namespace Client
         internal void OpenDatabase()
         {
             ProviderFactory.DatabaseSet(ClientContent.MainDataBase, null);
-            if (ProviderFactory.DatabaseVersion.CompareTo(SQLScript.DBVERSION) < 0) ProviderFactory.DatabaseUpdate(ProviderFactory.DatabaseVersion);
+            var version = ProviderFactory.DatabaseVersion;
+            if (version.CompareTo(SQLScript.DBVERSION) < 0) ProviderFactory.DatabaseUpdate(version);
             LoadLists();
         }
 
