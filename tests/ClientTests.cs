@@ -69,6 +69,7 @@ namespace Tests
             var apple = ClassProvider.GetOne(new MyClass { Name = "苹果班" });
             KinderProvider.Insert(new MyKinder { Name = "王小明", Category = apple.Id });
             KinderProvider.Insert(new MyKinder { Name = "李小红", Category = ClassProvider.GetOne(new MyClass { Name = "香蕉班" }).Id });
+            GoodsProvider.Insert(new MyGoods { Name = "床品费", Type = "杂费", Price = 300 });
             var form = Open();
             string no = C<TextBox>(form, "txtNo").Text;
             C<ComboBox>(form, "cmbClass").Text = "苹果班";
@@ -87,8 +88,13 @@ namespace Tests
             C<Button>(form, "btnNew").PerformClick();
             Assert.NotEqual(no, C<TextBox>(form, "txtNo").Text);
             using (new Dialogs()) Assert.False(form.SaveRecord());
+            var line = Db.Get<ucRecordDetail>(form, "ucRecordDetail1");
+            var cmbName = (ComboBox)line.Controls["cmbName"];
+            cmbName.SelectedIndex = cmbName.Items.IndexOf("床品费");
+            Assert.Equal("床品费 杂费 300", line.MyDetail.Name + " " + line.MyDetail.Type + " " + line.MyDetail.Amount);
 
             var grid = C<DataGridView>(form, "dataGridView1");
+            Assert.True(grid.Columns[0].Width > TextRenderer.MeasureText(no, grid.RowsDefaultCellStyle.Font).Width);
             C<CheckBox>(form, "ckbClickShowDetail").Checked = true;
             grid.ClearSelection();
             grid.Rows[0].Selected = true;
@@ -202,6 +208,7 @@ namespace Tests
             form.PrintReceipt(doc);
             Assert.Single(controller.GetPreviewPageInfo());
             Assert.Equal(1, PrintRecordProvider.GetList(All).Single(r => r.KinderName == "打印生").Printed);
+            Assert.Equal(1, ((List<MyPrintRecord>)C<DataGridView>(form, "dataGridView1").DataSource).Single(r => r.KinderName == "打印生").Printed);
             Assert.Contains(KinderProvider.GetList(), k => k.Name == "打印生");
             ConfigProvider.IsAutoSaveKinder = false;
             form.Dispose();
@@ -225,6 +232,14 @@ namespace Tests
             accounts.Rows[0][1] = "2";
             frmMain.SaveAccounts(accounts);
             Assert.False(AccountProvider.Check("teacher", "1"));
+            Assert.True(AccountProvider.Check("teacher", "2"));
+            var again = accounts.Clone();
+            again.Rows.Add("teacher", "3");
+            using (var dialogs = new Dialogs())
+            {
+                frmMain.SaveAccounts(again);
+                Assert.Equal("MessageBoxForm:用户设置", dialogs.Seen.Single());
+            }
             Assert.True(AccountProvider.Check("teacher", "2"));
             accounts.Rows[0].Delete();
             frmMain.SaveAccounts(accounts);

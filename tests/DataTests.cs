@@ -99,6 +99,8 @@ namespace Tests
             Assert.Equal(new[] { "现金", "微信", "银行卡" }, ConfigProvider.NounPayTypes);
             Assert.Equal(new Font("Noto Sans CJK SC", 20.5F, FontStyle.Bold | FontStyle.Italic), ConfigProvider.FontTitle);
             Assert.Equal(pre + "007", ConfigProvider.NextNo);
+            Assert.Throws<FormatException>(() => ConfigProvider.NextNo = "abc");
+            Assert.Equal(pre + "007", ConfigProvider.NextNo);
             ConfigProvider.NoPreString = "";
         }
 

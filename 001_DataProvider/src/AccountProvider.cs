@@ -24,7 +24,7 @@ namespace DataProvider
 
         public static bool Insert(string name, string password)
         {
-            return ProviderFactory.baseProvider.ExecuteNonQuery("insert into Account(Name, Password) values(@Name, @Password)",
+            return ProviderFactory.baseProvider.ExecuteNonQuery("insert or ignore into Account(Name, Password) values(@Name, @Password)",
                 new SQLiteParameter("@Name", name), new SQLiteParameter("@Password", password)) > 0;
         }
 

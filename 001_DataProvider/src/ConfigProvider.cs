@@ -80,8 +80,7 @@ namespace DataProvider
             set
             {
                 string pre = NoPreString + System.DateTime.Now.ToString(NoPreDateFormat);
-                int no;
-                int.TryParse(value.StartsWith(pre) ? value.Substring(pre.Length) : value, out no);
+                int no = int.Parse(value.StartsWith(pre) ? value.Substring(pre.Length) : value);
                 ProviderFactory.baseProvider.ExecuteNonQuery("replace into PurchaseNo(year, month, day, ClassId, No) values(@year, @month, @day, @ClassId, @No)", TodayParas(no - 1));
             }
         }

@@ -1012,7 +1012,7 @@ this.ucRecordDetail5.TabIndex = 6;
 //
 this.dataGridView1.AllowUserToAddRows = false;
 this.dataGridView1.AllowUserToDeleteRows = false;
-this.dataGridView1.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+this.dataGridView1.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
 this.dataGridView1.ContextMenuStrip = this.cmsRecord;
 dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
 dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;

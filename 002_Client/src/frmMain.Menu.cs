@@ -35,6 +35,7 @@ namespace Client
             doc.Print();
             PrintRecordProvider.AddPrinted(currentRecord.Id);
             currentRecord.Printed++;
+            foreach (var record in listRecords.Where(r => r.Id == currentRecord.Id)) record.Printed = currentRecord.Printed;
             dataGridView1.Refresh();
         }
 
@@ -219,7 +220,12 @@ namespace Client
 
         internal static void SaveAccounts(DataTable table)
         {
-            SaveChanges(table, dr => AccountProvider.Insert(dr[0].ToString(), dr[1].ToString()), dr => AccountProvider.SetPassword(dr[0].ToString(), dr[1].ToString()), AccountProvider.Delete);
+            SaveChanges(table, dr =>
+            {
+                if (AccountProvider.Insert(dr[0].ToString(), dr[1].ToString())) return true;
+                MessageBox.Show("账号 " + dr[0] + " 已存在！", "用户设置");
+                return false;
+            }, dr => AccountProvider.SetPassword(dr[0].ToString(), dr[1].ToString()), AccountProvider.Delete);
         }
 
         private void tsmi用户设置_Click(object sender, EventArgs e)

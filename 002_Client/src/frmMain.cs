@@ -241,6 +241,7 @@ namespace Client
             listRecords = PrintRecordProvider.GetList(filterOfOrder);
             dataGridView1.DataSource = null;
             dataGridView1.DataSource = listRecords;
+            dataGridView1.AutoResizeColumns();
         }
 
         /// <summary>

@@ -89,12 +89,14 @@ namespace Client
             }
             set
             {
+                cmbName.SelectedIndex = -1;
                 cmbName.Text = value == null ? "" : value.Name;
                 type = value == null ? "" : value.Type;
                 Price = value == null ? 0 : (float)value.Price;
                 Quantity = value == null ? 1 : (float)value.Quantity;
                 DePrice = value == null ? 0 : (float)value.DePrice;
                 DeQuantity = value == null ? 0 : (float)value.DeQuantity;
+                Input_TextChanged(this, EventArgs.Empty);
             }
         }
 
@@ -135,7 +137,9 @@ namespace Client
 
         private void cmbName_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cmbName.SelectedIndex >= 0) Price = (float)listGoods[cmbName.SelectedIndex].Price;
+            if (cmbName.SelectedIndex < 0) return;
+            type = listGoods[cmbName.SelectedIndex].Type;
+            Price = (float)listGoods[cmbName.SelectedIndex].Price;
         }
 
         private void Input_TextChanged(object sender, EventArgs e)
