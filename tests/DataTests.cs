@@ -99,7 +99,8 @@ namespace Tests
             Assert.Equal(new[] { "现金", "微信", "银行卡" }, ConfigProvider.NounPayTypes);
             Assert.Equal(new Font("Noto Sans CJK SC", 20.5F, FontStyle.Bold | FontStyle.Italic), ConfigProvider.FontTitle);
             Assert.Equal(pre + "007", ConfigProvider.NextNo);
-            Assert.Throws<FormatException>(() => ConfigProvider.NextNo = "abc");
+            string yesterday = DateTime.Now.AddDays(-1).ToString(ConfigProvider.NoPreDateFormat) + "011";
+            foreach (var no in new[] { "abc", yesterday, "SJ" + yesterday }) ConfigProvider.NextNo = no;
             Assert.Equal(pre + "007", ConfigProvider.NextNo);
             ConfigProvider.NoPreString = "";
         }

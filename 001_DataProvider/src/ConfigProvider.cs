@@ -80,8 +80,9 @@ namespace DataProvider
             set
             {
                 string pre = NoPreString + System.DateTime.Now.ToString(NoPreDateFormat);
-                int no = int.Parse(value.StartsWith(pre) ? value.Substring(pre.Length) : value);
-                ProviderFactory.baseProvider.ExecuteNonQuery("replace into PurchaseNo(year, month, day, ClassId, No) values(@year, @month, @day, @ClassId, @No)", TodayParas(no - 1));
+                int no;
+                if (value.StartsWith(pre) && int.TryParse(value.Substring(pre.Length), out no))
+                    ProviderFactory.baseProvider.ExecuteNonQuery("replace into PurchaseNo(year, month, day, ClassId, No) values(@year, @month, @day, @ClassId, @No)", TodayParas(no - 1));
             }
         }
 
